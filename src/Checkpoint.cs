@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class Checkpoint : MonoBehaviour
+{
+	public Transform Next;
+
+	public Transform getNext()
+	{
+		return Next;
+	}
+}
