@@ -332,14 +332,15 @@ public static class Scenes
 		player.MiliWeapon = Meshes(5, "MiliWeapon", hand, false);
 		player.NavMeshWeapon = Meshes(2, "NavMeshWeapon", hero.transform, false);
 		player.lookObj = Points(20, "IK target", hero.transform);
-		player.Pinok = Obj("Pinok", hero.transform, 0, 0.5f, 0.3f);
+		player.Pinok = Obj("Pinok", hero.transform, 0, 1, 0.3f);
 		Damage kick = Hand(player.Pinok, hero.gameObject, 0);
 		kick.uron = 20;
 		player.TelegaHand = Mesh("TelegaHand", hero.transform, 0, 0, 1, false);
 		player.TelegaHandT = player.TelegaHand.transform;
 		BoxCollider cart = player.TelegaHand.AddComponent<BoxCollider>();
 		cart.isTrigger = true;
-		cart.center = new Vector3(0, 0.5f, 0.5f);
+		cart.center = new Vector3(0, 0.4f, 0.5f);
+		cart.size = new Vector3(1, 0.8f, 1);
 		Damage ram = player.TelegaHand.AddComponent<Damage>();
 		ram.Master = hero.gameObject;
 		ram.uron = 20;
