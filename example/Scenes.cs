@@ -151,11 +151,11 @@ public static class Scenes
 			enemy._BloodFloor[i] = enemy.BloodFloor[i].transform;
 		}
 		enemy.BloodHole = Meshes(10, "BloodHole", root.transform, false);
-		enemy.BloodСut = Meshes(4, "BloodCut", root.transform, false);
+		enemy.BloodСut = Meshes(5, "BloodCut", root.transform, false);
 		enemy.BloodSpray = Meshes(7, "BloodSpray", root.transform, false);
 		enemy.BodyHoleChastiTela = Meshes(2, "BodyHole", root.transform, false);
 		enemy.iBloodHole = new int[5];
-		enemy.iBloodCut = new int[4];
+		enemy.iBloodCut = new int[5];
 		enemy.HeadMat = HeadMat;
 		enemy.SpineMat = SpineMat;
 		enemy.RanaMat = RanaMat;
