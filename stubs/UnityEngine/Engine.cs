@@ -109,7 +109,7 @@ namespace UnityEngine
 
 		internal static void Awake(GameObject g)
 		{
-			if (!objects.Contains(g) || !g.activeInHierarchy) return;
+			if (!g.activeInHierarchy) return;
 			foreach (Component c in g.components.ToArray())
 			{
 				if (c is MonoBehaviour b && !b.awoken)
@@ -117,10 +117,6 @@ namespace UnityEngine
 					b.awoken = true;
 					Call(b, "Awake", false, null);
 				}
-			}
-			foreach (Transform child in g.transform.children.ToArray())
-			{
-				Awake(child.gameObject);
 			}
 		}
 

@@ -53,7 +53,10 @@ namespace UnityEngine
 					CopyFields(from, (Component)pair.Value, map);
 				}
 			}
-			Engine.Awake(copy);
+			foreach (Object made in map.Values)
+			{
+				if (made is GameObject madeObject) Engine.Awake(madeObject);
+			}
 			return (T)map[original];
 		}
 
