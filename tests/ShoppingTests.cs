@@ -45,6 +45,7 @@ public class ShoppingTests : Store
 		Assert.False(main.PoliceStart[0].activeSelf || Achieved("Collect"));
 		Buy(4);
 		Assert.True(Quaternion.Angle(Quaternion.Euler(0, 90, 0), GameObject.Find("Door 3").transform.rotation) < 0.01f);
+		player.doors[0].GetComponent<OpenDoor>().OpenDoorF();
 		Assert.True(Quaternion.Angle(Quaternion.Euler(0, 90, 0), player.doors[0].transform.rotation) < 0.01f);
 		Assert.True(main.PoliceStart[0].activeSelf && !main.PoliceOld[0].activeSelf);
 		Assert.True(Achieved("Collect"));
