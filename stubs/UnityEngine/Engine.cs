@@ -166,7 +166,7 @@ namespace UnityEngine
 				{
 					try
 					{
-						m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { hasArgument ? argument : 0 });
+						Invoke(b, m, hasArgument, argument);
 					}
 					catch (TargetInvocationException e)
 					{
@@ -187,6 +187,12 @@ namespace UnityEngine
 			return methods[(type, name)] = found;
 		}
 
+		/// <summary>Passes the argument where the method takes one; messages without one pass 0, as Unity's layer index.</summary>
+		static void Invoke(MonoBehaviour b, MethodInfo m, bool hasArgument, object argument)
+		{
+			m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { hasArgument ? argument : 0 });
+		}
+
 		/// <summary>Calls the method if the script has one; what it throws is printed, as Unity's console does.</summary>
 		static void Call(MonoBehaviour b, string name, bool hasArgument, object argument)
 		{
@@ -194,7 +200,7 @@ namespace UnityEngine
 			if (m == null) return;
 			try
 			{
-				m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { hasArgument ? argument : 0 });
+				Invoke(b, m, hasArgument, argument);
 			}
 			catch (TargetInvocationException e)
 			{
