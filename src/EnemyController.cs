@@ -362,7 +362,7 @@ public class EnemyController : MonoBehaviour
     public GameObject FindClosestWeapon()
     {
         // Squared distances avoid a square root; the ordering is the same. If weapons is empty,
-        // _weapon keeps its old value, which may be null and would throw in Update.
+        // _weapon keeps its old value, which may be null.
         float distance = Mathf.Infinity; Vector3 position = transform.position;
 
         foreach (GameObject go in weapons)
@@ -555,8 +555,8 @@ public class EnemyController : MonoBehaviour
         if (player != null)
         {
             float distance = Vector3.Distance(this.transform.position, player.transform.position);
-            // _weapon must be non-null here whenever a target exists.
-            float distanceW = Vector3.Distance(this.transform.position, _weapon.transform.position);
+            // With no weapon found, every weapon counts as out of reach.
+            float distanceW = _weapon == null ? Mathf.Infinity : Vector3.Distance(this.transform.position, _weapon.transform.position);
             if (Agressiv)
             {
                

@@ -407,13 +407,14 @@ public class F3DFXController : MonoBehaviour
     }
 
     /// <summary>
-    /// Drops a launcher copy at RPGPosRot and switches back to fist index 0. DefaultFXType becomes
-    /// Millie, so no firing case matches until another weapon is chosen.
+    /// Drops a launcher copy at RPGPosRot, hides the launcher in hand and switches back to fist
+    /// index 0. DefaultFXType becomes Millie, so no firing case matches until another weapon is chosen.
     /// </summary>
     private void RPGFallF()
     {
         Instantiate(RPGFall, RPGPosRot.position, RPGPosRot.rotation);
         DefaultFXType = F3DFXType.Millie;
+        Weapon[iWeapon].SetActive(false);
         iWeapon = 0;
         WeaponType();
         Hero.GetComponent<SimplePlayerController>().ArmedFunk();

@@ -1172,7 +1172,7 @@ public class SimplePlayerController : MonoBehaviour {
 		if (Block) {
 			Time.timeScale = 0;
 		}
-		if (!_Dead || !Block) {
+		if (!_Dead && !Block) {
 			myAnimator.SetInteger ("State", State);
 			Ray ray = new Ray (transform.position, transform.forward + Vector3.up);
 			RaycastHit hit;

@@ -232,6 +232,14 @@ public class FightTests : Store
 		Engine.Run(1.1f);
 		Assert.True(controller.Block);
 		Assert.Equal(0, agent.speed);
+		Build();
+		Count("Pistol");
+		Count("Bat");
+		main.BanditsF();
+		controller = GameObject.Find("Bandit").GetComponent<EnemyController>();
+		controller.transform.position = new Vector3(0, 0, -5);
+		Engine.Run(0.5f);
+		Assert.True(controller.FindedWeapon && controller.Agro);
 	}
 
 	[Fact]

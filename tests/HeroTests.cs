@@ -197,7 +197,7 @@ public class HeroTests : Store
 		Hold(4, 0);
 		main.Fire();
 		Assert.Equal(0, main.GunShoot[0]);
-		Hold(8, 1);
+		Hold(8, 2);
 		main.Fire();
 		Assert.Equal(1, Count("RPGProjectile(Clone)"));
 		Assert.False(main.Rocket.activeSelf);
@@ -205,6 +205,7 @@ public class HeroTests : Store
 		Engine.Run(0.6f);
 		Assert.Equal(1, Count("RPGFall(Clone)"));
 		Assert.Equal((0, F3DFXType.Millie), (main.iWeapon, main.DefaultFXType));
+		Assert.False(main.Weapon[8].activeSelf);
 		main.Patron = 5;
 		main.Fire();
 		Assert.Equal(5, main.Patron);
@@ -244,5 +245,7 @@ public class HeroTests : Store
 		Assert.Null(hero.GetComponent<UnityEngine.AI.NavMeshAgent>());
 		Assert.Equal(0, PlayerPrefs.GetInt("Kill"));
 		Assert.False(Achieved("Killer"));
+		Tap(KeyCode.G);
+		Assert.True(main.Weapon[4].activeSelf);
 	}
 }

@@ -54,6 +54,8 @@ public class ShoppingTests : Store
 		Assert.False(player.BuyList.activeSelf);
 		Tap(KeyCode.Tab);
 		Assert.True(player.BuyList.activeSelf);
+		Tap(KeyCode.H);
+		Assert.False(main.GetComponent<MainUI>().Interface.activeSelf);
 	}
 
 	[Fact]
@@ -86,6 +88,8 @@ public class ShoppingTests : Store
 		Assert.True(Cursor.visible);
 		Tap(KeyCode.Tab);
 		Assert.True(player.BuyList.activeSelf);
+		Tap(KeyCode.H);
+		Assert.False(main.GetComponent<MainUI>().Interface.activeSelf);
 	}
 
 	[Fact]
