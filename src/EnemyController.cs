@@ -102,13 +102,13 @@ public class EnemyController : MonoBehaviour
         if(Kill_All == true){
             visible = 1000f;
         }
+        My = this.gameObject;
         // FindClosestEnemy reads Hero's Enemy component, so Hero must already be assigned here and
         // the Player object must carry an Enemy component.
         FindEnemy();
         FindWeaponF();
         myAnimator = GetComponent<Animator>();
         agent = GetComponent<UnityEngine.AI.NavMeshAgent>();
-        My = this.gameObject;
 
         // AllWeapons must have at least WeaponType + 1 entries, or this throws.
         if (FindedWeapon == true)
@@ -345,9 +345,9 @@ public class EnemyController : MonoBehaviour
     void FindEnemy()
     {
         enemys = GameObject.FindGameObjectsWithTag("EnemyMain");
-        // Slot 0 is overwritten with the player, so the player is always a candidate; this throws
-        // if no object is tagged "EnemyMain".
-        enemys[0] = GameObject.FindGameObjectWithTag("Player");
+        // The player is added after the tagged characters, so it is always a candidate.
+        System.Array.Resize(ref enemys, enemys.Length + 1);
+        enemys[enemys.Length - 1] = GameObject.FindGameObjectWithTag("Player");
         FindClosestEnemy();
     }
     void FindWeaponF()
@@ -484,7 +484,7 @@ public class EnemyController : MonoBehaviour
             {
                 try
                 {
-                    enemy.tag = "Untagged";
+                    player.tag = "Untagged";
                 }
                 catch
                 {
@@ -501,7 +501,7 @@ public class EnemyController : MonoBehaviour
             {
                 try
                 {
-                    enemy.tag = "Untagged";
+                    player.tag = "Untagged";
                 }
                 catch
                 {
@@ -651,7 +651,7 @@ public class EnemyController : MonoBehaviour
                             Run = true;
 
                             agent.stoppingDistance = 5f;
-                            agent.destination -= Vector3.forward;
+                            agent.destination -= transform.forward;
                             if (!Block)
                             {
                                 Invoke("BlockF", 1f);

@@ -872,8 +872,8 @@ public class SimplePlayerController : MonoBehaviour {
 			for (int j = 0; j < (PoliceDoors.Length); j++)
 			{
 				PoliceDoors[j].GetComponent<OpenDoor>().OpenDoorF();
-				Main.PoliceF ();
 			}
+			Main.PoliceF ();
 		}
 		// This is a lifetime purchase counter kept in PlayerPrefs, separate from Buy, which counts
 		// this run only. The achievements fire once, when the count passes exactly 5 and 20.
