@@ -156,10 +156,10 @@ public class Enemy : MonoBehaviour {
 			}
 		}
 		CurWeapon=Obj;
-		Obj.gameObject.SetActive(false);
+		Obj.SetActive(false);
 		// The newly picked weapon is hidden and parked at height 30 instead of being destroyed, so
 		// it can be dropped again later.
-		Obj.transform.transform.position=new Vector3 (0,30,0);
+		Obj.transform.position=new Vector3 (0,30,0);
 	}
 	public void Castumization(){
 				foreach(GameObject _obj in FireColor){
