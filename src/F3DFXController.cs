@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -442,7 +441,7 @@ public class F3DFXController : MonoBehaviour
                     // first shot at once. GunShoot[0] stays 1 until PistolTimer clears it after
                     // the same 0.4 s, so repeated Fire calls in between start nothing new. Only
                     // the latest timer id is kept for Stop.
-                    timerID = F3DTime.time.AddTimer(0.4f, new Action(Pistol));
+                    timerID = F3DTime.time.AddTimer(0.4f, Pistol);
                     Pistol();
                     GunShoot[0] = 1;
                     Invoke("PistolTimer", 0.4f);
@@ -452,7 +451,7 @@ public class F3DFXController : MonoBehaviour
             case F3DFXType.ShotGun:
                 if (GunShoot[1] == 0 && Patron > 0)
                 {
-                    timerID = F3DTime.time.AddTimer(0.6f, new Action(ShotGun));
+                    timerID = F3DTime.time.AddTimer(0.6f, ShotGun);
                     ShotGun();
                     GunShoot[1] = 1;
                     Invoke("ShotGunTimer", 0.6f);
@@ -462,7 +461,7 @@ public class F3DFXController : MonoBehaviour
             case F3DFXType.Avtomat:
                 if (GunShoot[6] == 0 && Patron > 0)
                 {
-                    timerID = F3DTime.time.AddTimer(0.1f, new Action(Avtomat));
+                    timerID = F3DTime.time.AddTimer(0.1f, Avtomat);
                     Avtomat();
                     GunShoot[6] = 1;
                     Invoke("AvtomatTimer", 0.1f);
@@ -476,7 +475,7 @@ public class F3DFXController : MonoBehaviour
                     // is 0. The rocket is still hidden, the hero's CurWeapon is cleared and the
                     // launcher is dropped after 0.5 s either way. The cooldown flag clears after 3
                     // s.
-                    timerID = F3DTime.time.AddTimer(5, new Action(RPG));
+                    timerID = F3DTime.time.AddTimer(5, RPG);
                     RPG();
                     Rocket.SetActive(false);
                     Hero.GetComponent<Enemy>().CurWeapon = null;
@@ -489,7 +488,7 @@ public class F3DFXController : MonoBehaviour
             case F3DFXType.Medikal:
                 if (GunShoot[2] == 0 && Patron > 0)
                 {
-                    timerID = F3DTime.time.AddTimer(0.6f, new Action(Medikal));
+                    timerID = F3DTime.time.AddTimer(0.6f, Medikal);
                     Medikal();
                     GunShoot[2] = 1;
                     Invoke("MedikalTimer", 0.6f);
@@ -500,7 +499,7 @@ public class F3DFXController : MonoBehaviour
                 // PingPong has no ammo check here, because PingPong() checks Patron itself.
                 if (GunShoot[3] == 0)
                 {
-                    timerID = F3DTime.time.AddTimer(0.3f, new Action(PingPong));
+                    timerID = F3DTime.time.AddTimer(0.3f, PingPong);
                     PingPong();
                     GunShoot[3] = 1;
                     Invoke("PingPongTimer", 0.3f);
@@ -510,7 +509,7 @@ public class F3DFXController : MonoBehaviour
             case F3DFXType.Disko:
                 if (GunShoot[4] == 0 && Patron > 0)
                 {
-                    timerID = F3DTime.time.AddTimer(1f, new Action(Disko));
+                    timerID = F3DTime.time.AddTimer(1f, Disko);
                     Disko();
                     GunShoot[4] = 1;
                     Invoke("DiskoTimer", 1f);
